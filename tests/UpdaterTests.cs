@@ -17,7 +17,8 @@ using Xunit;
 public class UpdaterTests : IDisposable
 {
     static readonly string launcher = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OriginsLauncher.exe"); // stand-in, version 1.1.0
-    static readonly string serverFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "files", "launcher")).FullName;
+    static readonly string serverRoot = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    static readonly string serverFolder = Directory.CreateDirectory(Path.Combine(serverRoot, "files", "launcher")).FullName;
     readonly string previousFolder = Environment.CurrentDirectory;
     readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "launcher")).FullName;
 
@@ -25,7 +26,7 @@ public class UpdaterTests : IDisposable
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        new Thread(() => UpdateServer.Serve(listener, Path.GetFullPath(Path.Combine(serverFolder, "../..")))) { IsBackground = true }.Start();
+        new Thread(() => UpdateServer.Serve(listener, serverRoot)) { IsBackground = true }.Start();
         WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
     }
 

@@ -27,8 +27,9 @@ public static class UpdateServer
                 string target = reader.ReadLine().Split(' ')[1];
                 while (!string.IsNullOrEmpty(reader.ReadLine())) { }
                 string path = Path.Combine(folder, new Uri(new Uri("http://localhost"), target).AbsolutePath.TrimStart('/'));
-                byte[] body = File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
-                string status = File.Exists(path) ? "200 OK" : "404 Not Found";
+                bool found = File.Exists(path);
+                byte[] body = found ? File.ReadAllBytes(path) : new byte[0];
+                string status = found ? "200 OK" : "404 Not Found";
                 byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 " + status + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
                 stream.Write(head, 0, head.Length);
                 stream.Write(body, 0, body.Length);
